@@ -4,7 +4,7 @@ public class followthecar : MonoBehaviour
 {
 
 	/// <summary>
-	/// Set by followcarTrigger when the player crosses first, which marks the level as failed.
+	/// Set by followcarTrigger when the player crosses first; Update hands it on to GameManager's fail flag.
 	/// </summary>
 	public bool isCarCrossd;
 	// Use this for initialization
@@ -16,6 +16,8 @@ public class followthecar : MonoBehaviour
 	// Update is called once per frame
 	void Update ()
 	{
-	
+		if (isCarCrossd) {
+			GameManager.instance.islevelfail = true;
+		}
 	}
 }

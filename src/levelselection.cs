@@ -35,8 +35,7 @@ public class Levelselection : MonoBehaviour
             outoffuelPage.SetActive(true);
             FreezeCar();
         }
-        // Shown once the bar is at or below a quarter; only WatchVideo hides it again, so it stays
-        // up after a paid refuel.
+        // Shown once the bar is at or below a quarter; a refuel (WatchVideo or BuyFuel) hides it again.
         if (!lowFuel.gameObject.activeInHierarchy&& petrolObj.GetComponent<petrolvalue>().petrolBar.fillAmount <= 0.25f)
         {
            
@@ -125,6 +124,7 @@ public class Levelselection : MonoBehaviour
         {
             PlayerPrefs.SetInt("TotalCash", PlayerPrefs.GetInt("TotalCash") - 1000);
             petrolvalue.PetrofillValue = 1;
+            lowFuel.gameObject.SetActive(false);
             watchvideoPopup.SetActive(false);
             unfreezeCar();
         }

@@ -97,6 +97,7 @@ public class LevelScreenTests : SceneTest
         Assert.True(Free(screen));
         Engine.Frame(0.02f);
         Assert.Equal(1, screen.petrolObj.GetComponent<petrolvalue>().petrolBar.fillAmount, 3);
+        Assert.False(screen.lowFuel.gameObject.activeSelf);
     }
 
     [Fact]

@@ -158,6 +158,7 @@ public class LevelTests : SceneTest
     }
 
     [Theory]
+    [InlineData("Player", "LevelFail")]
     [InlineData("AI", null)]
     public void FollowTriggerFailsTheLevelOnlyWhenThePlayerCrossesFirst(string first, string scene)
     {
