@@ -221,9 +221,10 @@ namespace UnityEngine
             Time.deltaTime = deltaTime * Time.timeScale;
             time += Time.deltaTime;
             // Objects made in an Awake wake in the same frame.
-            for (var fresh = Scripts(s => !awoken.Contains(s)); fresh.Count > 0; fresh = Scripts(s => !awoken.Contains(s)))
+            List<MonoBehaviour> fresh;
+            while ((fresh = Scripts(awoken.Add)).Count > 0)
             {
-                fresh.ForEach(s => { awoken.Add(s); Send(s, "Awake"); });
+                fresh.ForEach(s => Send(s, "Awake"));
             }
             Scripts(s => s.enabled && started.Add(s)).ForEach(s => Send(s, "Start"));
             Scripts(s => s.enabled && started.Contains(s)).ForEach(s => { if (s.gameObject.activeSelf) Send(s, "Update"); });
