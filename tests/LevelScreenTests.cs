@@ -1,4 +1,4 @@
-// Jobs 15 to 19: the level screen's Levelselection, its fuel gauge and the Loading scene.
+// The level screen's Levelselection, its fuel gauge and the Loading scene.
 using UnityEngine;
 using UnityEngine.Advertisements;
 using Xunit;

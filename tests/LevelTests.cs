@@ -1,4 +1,4 @@
-// Jobs 1 to 9: a theme scene's GameManager and the level scripts that end a level.
+// A theme scene's GameManager and the level scripts that end a level.
 using UnityEngine;
 using Xunit;
 

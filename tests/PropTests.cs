@@ -1,4 +1,4 @@
-// Jobs 10 to 14: the scripts on the levels' props, cars and buttons.
+// The scripts on the levels' props, cars and buttons.
 using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.EventSystems;
