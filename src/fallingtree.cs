@@ -13,11 +13,7 @@ public class fallingtree : MonoBehaviour
 		{
 				// The side roll is unused, so the x rotation is always -90.
 				int side = Random.Range (1, 5);
-				 
-				{
-
-						randomRotatex = -90;
-				}
+				randomRotatex = -90;
         
 		}
 
